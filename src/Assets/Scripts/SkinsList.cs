@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SkinsList : MonoBehaviour {
+
+	public Sprite [] skinSprite;
+}

@@ -146,7 +146,7 @@ namespace UnityEngine
 
     public static class Social
     {
-        public static ISocialPlatform Active;
+        public static ISocialPlatform Active = new Local();
 
         public static ILocalUser localUser => Active.localUser;
 
@@ -176,6 +176,24 @@ namespace UnityEngine.SocialPlatforms
         void ReportProgress(string achievementID, double progress, Action<bool> callback);
 
         void ShowAchievementsUI();
+    }
+
+    // Unity's platform until another is activated: nobody signs in, nothing is kept
+    public class Local : ISocialPlatform, ILocalUser
+    {
+        public bool authenticated => false;
+
+        public ILocalUser localUser => this;
+
+        public void Authenticate(Action<bool> callback) => callback(false);
+
+        public void ReportScore(long score, string board, Action<bool> callback) => callback(false);
+
+        public void ReportProgress(string achievementID, double progress, Action<bool> callback) => callback(false);
+
+        public void ShowAchievementsUI()
+        {
+        }
     }
 }
 

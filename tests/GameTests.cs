@@ -197,6 +197,7 @@ public class GameTests
         Run("in", Boom, "esc");
         Assert.False(Host.general.play);
         Assert.True(Host.ball.lost);
+        Assert.Equal(1, Logged("sound gameStopAS")); // the round ends once
         Assert.False(Application.quitRequested);
         Run("esc");
         Assert.True(Application.quitRequested);

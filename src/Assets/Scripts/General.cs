@@ -204,7 +204,6 @@ public class General : MonoBehaviour {
         if (Input.GetKeyDown (KeyCode.Escape)) {
 
             if (play) {
-                GameStop ();
                 Ball.BallLost ();
 
             } else {

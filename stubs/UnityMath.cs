@@ -43,7 +43,7 @@ namespace UnityEngine
         {
             Vector3 toTarget = target - current;
             float distance = toTarget.magnitude;
-            return distance <= maxDistanceDelta || distance == 0 ? target : current + toTarget * (maxDistanceDelta / distance);
+            return distance <= maxDistanceDelta ? target : current + toTarget * (maxDistanceDelta / distance);
         }
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);

@@ -49,7 +49,7 @@ public class LinksController : MonoBehaviour {
 
             linkTran [s].localEulerAngles = Vector3.MoveTowards (linkTran [s].localEulerAngles, new Vector3 (0f, 0f, linkAngle [s]), constructSpeed);
 
-            if ((int)linkTran [s].localEulerAngles.z == (int)linkAngle [s]) {
+            if ((int)linkTran [s].localEulerAngles.z == linkAngle [s]) {
                 s++;
             }
 

@@ -23,7 +23,7 @@ public class BuyUICreator : MonoBehaviour
             {
                 instantiatePlaceRect.anchoredPosition3D = new Vector3(instantiatePlaceRect.anchoredPosition3D.x + 40, instantiatePlaceRect.anchoredPosition3D.y, 0);
             }
-            GameObject clone = Instantiate(buyUIZero, instantiatePlaceRect.anchoredPosition3D, Quaternion.identity) as GameObject;
+            GameObject clone = Instantiate(buyUIZero, instantiatePlaceRect.anchoredPosition3D, Quaternion.identity);
             clone.transform.SetParent(contentTran);
             clone.transform.localScale = buyUIZero.transform.localScale;
             clone.GetComponent<RectTransform>().anchoredPosition3D = instantiatePlaceRect.anchoredPosition3D;

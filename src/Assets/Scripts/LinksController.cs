@@ -53,7 +53,7 @@ public class LinksController : MonoBehaviour {
                 s++;
             }
 
-        } else if (s == 7) {
+        } else if (s == linkAngle.Length) {
 
             s++;
 

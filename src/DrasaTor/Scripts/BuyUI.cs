@@ -21,9 +21,9 @@ public class BuyUI : MonoBehaviour
     {
         PlayerPrefs.SetInt("skinBuy" + 0, 1);
         skinNumb = BuyUICreator.i;
-        price = 25 * (BuyUICreator.i);
+        price = 25 * BuyUICreator.i;
         skinImage.sprite = SkinsList.skinSprite[skinNumb];
-        priceText.text = "" + (price);
+        priceText.text = "" + price;
         if ( PlayerPrefs.GetInt("skinBuy" + skinNumb) == 1 || skinNumb == 0 )
         {
             Buy1();
@@ -72,7 +72,7 @@ public class BuyUI : MonoBehaviour
             PlayerPrefs.SetInt("ballSkin", skinNumb);
             Invoke("RunSceneTable", 0.2F);
             Flash.FlashMakeUpOnly();
-            GameObject.Find("buttonAS").GetComponent<AudioSource>() . Play();
+            GameObject.Find("buttonAS").GetComponent<AudioSource>().Play();
         }
         else
         {
